@@ -1,0 +1,87 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using Welririx.UI.Web;
+using Welririx.UI.Web.Controls;
+
+namespace Welririx.CDR.Use
+{
+/// <summary>
+/// Summary description for UseFeeTransferOverpayment.
+/// </summary>
+	public class UseFeeTransferOverpayment : Welririx.UI.Web.Controls.Page
+	{
+		/// <summary>
+		/// A Reference to the nbUseFeeTransfer web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.NavigationBar nbUseFeeTransfer;
+		/// <summary>
+		/// A Reference to the ebTransferTo web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebTransferTo;
+		/// <summary>
+		/// A Reference to the ebOverpaymentAmt web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebOverpaymentAmt;
+		/// <summary>
+		/// A Reference to the ebTransferAmt web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebTransferAmt;
+		/// <summary>
+		/// A Reference to the ebAdjReason web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebAdjReason;
+		/// <summary>
+		/// A Reference to the ebAuth web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebAuth;
+		/// <summary>
+		/// A Reference to the ebComments web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebComments;
+		/// <summary>
+		/// A Reference to the ebApNumber web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebApNumber;
+		/// <summary>
+		/// A Reference to the ebApplicationType web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebApplicationType;
+		/// <summary>
+		/// A Reference to the ebApplTypeDesc web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.EditBox ebApplTypeDesc;
+		/// <summary>
+		/// A Reference to the GroupBox1 web control.
+		/// </summary>
+		protected Welririx.UI.Web.Controls.GroupBox GroupBox1;
+		
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+
+		/// <summary>
+		/// This method is used to override the OnInit of the page.
+		/// </summary>
+		/// <param name="e">The event args.</param>
+		protected override void OnInit(System.EventArgs e)
+		{
+			InitializeComponent();
+			base.OnInit(e);
+		}
+
+		/// <summary>
+		/// This method initializes the page, including the page load event.
+		/// </summary>
+		void InitializeComponent()
+		{
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+
+	}
+}

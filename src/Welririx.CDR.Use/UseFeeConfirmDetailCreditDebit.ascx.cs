@@ -1,0 +1,55 @@
+namespace Welririx.CDR.Use
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using Welririx.UI.Web;
+	using Welririx.UI.Web.Controls;
+
+	/// <summary>
+	///		Summary description for FeeConfirmDetailCreditDebit.
+	/// </summary>
+	public abstract class UseFeeConfirmDetailCreditDebit : System.Web.UI.UserControl
+	{
+        protected Welririx.UI.Web.Controls.EditBox ebPaymentAmt;
+        protected Welririx.UI.Web.Controls.EditBox ebCardType;
+        protected Welririx.UI.Web.Controls.EditBox ebCardAuth;
+        protected Welririx.UI.Web.Controls.EditBox ebCardBank;
+        protected Welririx.UI.Web.Controls.EditBox ebCardName;
+        protected Welririx.UI.Web.Controls.EditBox ebExpireDate;
+        protected Welririx.UI.Web.Controls.EditBox ebAmtConfirmed;
+        protected Welririx.UI.Web.Controls.EditBox ebConfirmAmt;
+        protected Welririx.UI.Web.Controls.EditBox ebComments;
+        
+
+		#region Page_Load
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+		#endregion
+
+
+		#region OnInit
+		override protected void OnInit(EventArgs e)
+		{
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		#endregion
+
+
+		#region Web Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+
+	}
+}
