@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 
 using Welririx.Core;
 using Welririx.UI.Web.Controls;
-using Welririx.Utility;
 
 #endregion
 

@@ -8,7 +8,6 @@ using Welririx.Core.Business;
 using Welririx.CDR;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
-using Welririx.Utility;
 
 #endregion
 

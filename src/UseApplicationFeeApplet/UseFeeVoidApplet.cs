@@ -2,23 +2,13 @@ using System;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 using Welririx.Core;
-using Welririx.Core.Configuration;
-using Welririx.Core.Configuration.ConfigSections;
 using Welririx.Core.Data;
-using Welririx.Core.Permits;
 using Welririx.Core.Data.Paging;
 using Welririx.Core.Business;
 using Welririx.Core.Search;
-using fwWorkflow.Common;
-using fwWorkflow.Runtime;
 using Welririx.CDR;
 using Welririx.CDR.Use;
-using Welririx.Logs;
-using Welririx.UI.Workflow.Controls;
-using Welririx.UI.Workflow.Diagram.Applets;
 using System.Workflow.Runtime;
-using Welririx.ProcessManager.Tasks;
-using Welririx.Finance;
 
 namespace Welririx.CDR.Use
 {

@@ -9,7 +9,6 @@ using System.Data;
 using Welririx.CDR;
 using Welririx.Core;
 using Welririx.Core.Data;
-using Welririx.Core.Data.SqlServer;
 using Welririx.Core.Data.Paging;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;

@@ -7,7 +7,6 @@ namespace Welririx.CDR.Use
 	using System.Web.UI.HtmlControls;
 	using Welririx.UI.Web;
 	using Welririx.UI.Web.Controls;
-    using Welririx.Resources;
 
 	/// <summary>
 	///		Summary description for FeeConfirmGrid.

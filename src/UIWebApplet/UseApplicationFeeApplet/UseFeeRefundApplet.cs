@@ -4,7 +4,6 @@ using Welririx.Core.Business;
 using Welririx.Core.AccessControl;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
-using Welririx.Resources;
 using System.Data;
 using System.Collections;
 using Welririx.Core.ConfigurationNew;

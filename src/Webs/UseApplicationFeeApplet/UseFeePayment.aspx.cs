@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Welririx.Core.Collections;
 using Welririx.Core.Business;
-using Welririx.Core.Validation;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 

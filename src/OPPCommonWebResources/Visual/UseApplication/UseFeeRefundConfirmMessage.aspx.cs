@@ -4,17 +4,10 @@ using  System.Web.SessionState;
 using  System.Web.UI;
 using  System.Web.UI.WebControls;
 using  System.Web.UI.HtmlControls;
-using Welririx.UI.Web.Security;
 using Welririx.UI.Web.Controls;
-using Welririx.UI.Resources.Localization;
 using Welririx.UI.Web;
 using Welririx.Core;
-using Welririx.Resources;
-using Welririx.Security.Permissions;
 using Welririx.Core.AccessControl;
-using Welririx.Core.Configuration;
-using Welririx.Resources.Localization;
-using     Welririx.Security.Permissions.UI.Web;
 
 namespace Welririx.CDR 
 { 

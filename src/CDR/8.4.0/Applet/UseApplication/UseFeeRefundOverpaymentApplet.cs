@@ -6,14 +6,11 @@ using System.Collections.Generic;
 
 using Welririx.Core;
 using Welririx.CDR;
-using Welririx.Resources;
 using Welririx.Core.AccessControl;
-using Welririx.Core.UserPreferences;
 using Welririx.Core.ConfigurationNew.Derived.CDR;
 using CDRCommonApplet;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
-using Welririx.Resources.Search;
 
 namespace Welririx.CDR.Use{
     public class UseFeeRefundOverpaymentApplet : CDRFeePayAppletBase

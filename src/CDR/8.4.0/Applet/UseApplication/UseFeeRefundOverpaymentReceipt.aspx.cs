@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Welririx.Core;
-using Welririx.Core.UserPreferences;
 
 namespace Welririx.CDR.Use {
     public class UseFeeRefundOverpaymentReceipt : Welririx.UI.Web.Controls.Page {

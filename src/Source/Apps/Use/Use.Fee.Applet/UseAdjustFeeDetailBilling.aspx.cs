@@ -3,15 +3,11 @@
 using System;
 
 using Welririx.Core;
-using Welririx.Foundation;
-using Welririx.Security;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
-using PhoneticSearch;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Welririx.Utility;
 
 #endregion Using directives
 

@@ -1,0 +1,27 @@
+namespace Welririx.CDR.Use
+{
+    /// <summary>
+    /// The workflow status of a use application.
+    /// </summary>
+    public class UseApplicationStatus
+    {
+        /// <summary>
+        /// Creates an empty status.
+        /// </summary>
+        public UseApplicationStatus()
+        {
+            Code = "";
+            Description = "";
+        }
+
+        /// <summary>
+        /// Code of the status.
+        /// </summary>
+        public string Code { get; set; }
+
+        /// <summary>
+        /// Description of the status.
+        /// </summary>
+        public string Description { get; set; }
+    }
+}
