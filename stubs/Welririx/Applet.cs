@@ -876,6 +876,10 @@ namespace Welririx.UI.Web
             {
                 return ((DateTime)value).ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
             }
+            if (value is decimal)
+            {
+                return ((decimal)value).ToString("0.00", CultureInfo.InvariantCulture);
+            }
             return Converter.CastToString(value);
         }
 
