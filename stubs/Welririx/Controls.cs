@@ -18,6 +18,7 @@ namespace Welririx.UI.Web.Controls
     public class Page : System.Web.UI.Page
     {
         private string m_headerTitle;
+        private readonly LiteralControl m_header = new LiteralControl();
 
         public string HeaderTitle
         {
@@ -30,6 +31,7 @@ namespace Welririx.UI.Web.Controls
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
+            ((Control)Form ?? this).Controls.AddAt(0, m_header);
             Applet = ChildVisualApplet.Get(Request["aid"]);
             if (Applet != null)
             {
@@ -56,9 +58,8 @@ namespace Welririx.UI.Web.Controls
                 messages = string.Concat(Applet.Messages.Select(m => "<li>" + HttpUtility.HtmlEncode(m) + "</li>"));
                 Applet.Messages.Clear();
             }
-            Control form = (Control)Form ?? this;
-            form.Controls.AddAt(0, new LiteralControl("<h2>" + HttpUtility.HtmlEncode(HeaderTitle) + "</h2>"
-                + (messages.Length > 0 ? "<ul class=\"messages\">" + messages + "</ul>" : "")));
+            m_header.Text = "<h2>" + HttpUtility.HtmlEncode(HeaderTitle) + "</h2>"
+                + (messages.Length > 0 ? "<ul class=\"messages\">" + messages + "</ul>" : "");
             base.OnPreRender(e);
         }
     }
