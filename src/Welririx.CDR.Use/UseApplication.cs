@@ -230,21 +230,8 @@ namespace Welririx.CDR.Use
         /// </summary>
         public Result VoidPayment(IFeePayment payment)
         {
-            Result result = Result.Success;
-            DataProvider provider = GetProvider();
-            object amount = provider.Scalar("SELECT amount FROM payments WHERE payment_key = @p0 AND application_key = @p1 " +
-                "AND status = '' AND payment_date IS NULL", payment.PaymentKey, UseApplicationKey);
-            if (amount == null)
-            {
-                result = Result.Failure(m_FailureCode, "Only a payment awaiting confirmation on this application can be voided");
-            }
-            else
-            {
-                provider.Execute("UPDATE payments SET status = 'Voided' WHERE payment_key = @p0", payment.PaymentKey);
-                result = FeeTransaction.Record(this, UseApplicationKey, "VoidPayment", Convert.ToDecimal(amount), null,
-                    payment.PaymentKey, null, null, "", "");
-            }
-            return result;
+            return ClosePayment(payment, "IS NULL", "Voided", "VoidPayment", null,
+                "Only a payment awaiting confirmation on this application can be voided");
         }
 
         /// <summary>
@@ -252,21 +239,8 @@ namespace Welririx.CDR.Use
         /// </summary>
         public Result ReversePayment(IFeePayment payment, IFeeTransaction transaction)
         {
-            Result result = Result.Success;
-            DataProvider provider = GetProvider();
-            object amount = provider.Scalar("SELECT amount FROM payments WHERE payment_key = @p0 AND application_key = @p1 " +
-                "AND status = '' AND payment_date IS NOT NULL", payment.PaymentKey, UseApplicationKey);
-            if (amount == null)
-            {
-                result = Result.Failure(m_FailureCode, "Only a paid payment of this application can be reversed");
-            }
-            else
-            {
-                provider.Execute("UPDATE payments SET status = 'Reversed' WHERE payment_key = @p0", payment.PaymentKey);
-                result = FeeTransaction.Record(this, UseApplicationKey, "ReversePayment", Convert.ToDecimal(amount), null,
-                    payment.PaymentKey, null, transaction, "", "");
-            }
-            return result;
+            return ClosePayment(payment, "IS NOT NULL", "Reversed", "ReversePayment", transaction,
+                "Only a paid payment of this application can be reversed");
         }
 
         /// <summary>
@@ -511,6 +485,30 @@ namespace Welririx.CDR.Use
         #endregion
 
         #region Private Helpers
+        /// <summary>
+        /// Gives a payment of this application, awaiting (payment date IS NULL) or paid (IS NOT NULL),
+        /// its new status, and records the fee transaction.
+        /// </summary>
+        private Result ClosePayment(IFeePayment payment, string paymentDateIs, string status, string transactionType,
+            IFeeTransaction transaction, string failure)
+        {
+            Result result = Result.Success;
+            DataProvider provider = GetProvider();
+            object amount = provider.Scalar("SELECT amount FROM payments WHERE payment_key = @p0 AND application_key = @p1 " +
+                "AND status = '' AND payment_date " + paymentDateIs, payment.PaymentKey, UseApplicationKey);
+            if (amount == null)
+            {
+                result = Result.Failure(m_FailureCode, failure);
+            }
+            else
+            {
+                provider.Execute("UPDATE payments SET status = @p0 WHERE payment_key = @p1", status, payment.PaymentKey);
+                result = FeeTransaction.Record(this, UseApplicationKey, transactionType, Convert.ToDecimal(amount), null,
+                    payment.PaymentKey, null, transaction, "", "");
+            }
+            return result;
+        }
+
         /// <summary>
         /// A fee's amount: value times quantity rounded to cents, within the fee type's minimum and maximum.
         /// </summary>
