@@ -106,7 +106,7 @@ namespace Welririx.UI.Web
     }
 
     /// <summary>
-    /// Removes the entry with that text from a drop down.
+    /// Removes the entry with that text from a drop down, from then on.
     /// </summary>
     public class CmdRemoveDropDownSelection : PageCommand
     {
@@ -795,7 +795,7 @@ namespace Welririx.UI.Web
             {
                 command.Apply(page);
             }
-            m_page.Pending.Clear();
+            m_page.Pending.RemoveAll(c => !(c is CmdRemoveDropDownSelection));
             SaveStateSettings(false);
         }
 

@@ -204,23 +204,11 @@ namespace Welririx.UI.Web.Controls
         public string Bind { get; set; }
         public string Action { get; set; }
 
-        private List<string> Removed
-        {
-            get
-            {
-                List<string> removed = ViewState["Removed"] as List<string>;
-                if (removed == null)
-                {
-                    removed = new List<string>();
-                    ViewState["Removed"] = removed;
-                }
-                return removed;
-            }
-        }
+        private readonly List<string> m_removed = new List<string>();
 
         public List<DropDownItem> Items
         {
-            get { return Controls.OfType<DropDownItem>().Where(i => !Removed.Contains(i.Text)).ToList(); }
+            get { return Controls.OfType<DropDownItem>().Where(i => !m_removed.Contains(i.Text)).ToList(); }
         }
 
         public string SelectedValue
@@ -231,7 +219,7 @@ namespace Welririx.UI.Web.Controls
 
         internal void RemoveItem(string text)
         {
-            Removed.Add(text);
+            m_removed.Add(text);
         }
 
         protected override void AddAttributesToRender(HtmlTextWriter writer)
