@@ -983,6 +983,7 @@ namespace Welririx.UI.Web
                     if (applet.NextUrl != null)
                     {
                         context.Response.Redirect(applet.NextUrl, false);
+                        applet.NextUrl = null;
                         return;
                     }
                     title = "Not opened";

@@ -50,6 +50,7 @@ namespace Welririx.CDR.Tests
         [Fact]
         public void WaivingNeedsTheRightForTheApplicationType()
         {
+            Assert.DoesNotContain("WaiveHide", Start("UseFeeCreateApplet", 2).Html);
             Typed(6, "Event Permit", "EP").Change("ddbWaive", "Waive").Press("btnSave");
             Typed(2, "Inspection", "INS").Change("ddbWaive", "Waive").Press("btnSave");
 

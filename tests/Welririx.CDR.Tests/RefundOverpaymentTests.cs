@@ -19,6 +19,7 @@ namespace Welririx.CDR.Tests
         [Fact]
         public void RefundToTheResponsibleAccountHolderShowsItsReceipt()
         {
+            Assert.DoesNotContain("Responsible Account Holder", Start("UseFeeRefundOverpaymentApplet", 5).Html);
             Browser.Page applicants = Start("UseFeeRefundOverpaymentApplet", 4);
             Browser.Page detail = applicants.Press("btnNext");
             Assert.Equal("50.00", detail.Field("ebOverpaymentAmt"));
