@@ -83,11 +83,20 @@ namespace Welririx.CDR
         }
 
         /// <summary>
-        /// Refund keys of the licensed CDR Billing module: none without it.
+        /// Numbers of the application's refund transactions, comma separated (CDR Billing receipt).
         /// </summary>
         public string RefundKeysBilling
         {
-            get { return ""; }
+            get
+            {
+                string keys = "";
+                foreach (DataRow row in GetProvider().Query("SELECT refund_transaction_number FROM refund_transactions " +
+                    "WHERE application_key = @p0 ORDER BY refund_transaction_number", ApplicationKey).Rows)
+                {
+                    keys += (keys.Length > 0 ? "," : "") + row[0];
+                }
+                return keys;
+            }
         }
         #endregion
 
