@@ -99,7 +99,10 @@ namespace Welririx.UI.Web.Controls
 
         protected override void OnPreRender(EventArgs e)
         {
-            AutoPostBack = !string.IsNullOrEmpty(Action);
+            if (!string.IsNullOrEmpty(Action))
+            {
+                Attributes["onchange"] = Page.ClientScript.GetPostBackEventReference(this, "");
+            }
             base.OnPreRender(e);
         }
 
