@@ -46,13 +46,15 @@ namespace Welririx.CDR.Tests
             {
                 try
                 {
-                    new Browser(this).Get("/Closed.aspx");
-                    return;
+                    if (new HttpClient().GetAsync(Url + "/Closed.aspx").Result.StatusCode == HttpStatusCode.OK)
+                    {
+                        return;
+                    }
                 }
                 catch (Exception)
                 {
-                    Thread.Sleep(500);
                 }
+                Thread.Sleep(500);
             }
             throw new InvalidOperationException("The site did not start");
         }
