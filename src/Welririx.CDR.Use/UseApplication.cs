@@ -415,16 +415,9 @@ namespace Welririx.CDR.Use
             {
                 string sql = "SELECT fee_type_key, COALESCE(fee_group_key, 0), description, code FROM fee_types " +
                     "WHERE application_type_key = @p0 AND ";
-                if (fee.FeeType > 1)
-                {
-                    rows = provider.Query(sql + "fee_type_key = @p1", ApplicationType.ApplicationTypeKey, fee.FeeType);
-                }
-                else
-                {
-                    string code = string.IsNullOrEmpty(feeCode) ? fee.FeeCode ?? "" : feeCode;
-                    rows = provider.Query(sql + "lower(code) = lower(@p1) AND lower(description) = lower(@p2)",
-                        ApplicationType.ApplicationTypeKey, code.Trim(), (fee.FeeDescription ?? "").Trim());
-                }
+                string code = string.IsNullOrEmpty(feeCode) ? fee.FeeCode ?? "" : feeCode;
+                rows = provider.Query(sql + "lower(code) = lower(@p1) AND lower(description) = lower(@p2) AND (@p3 <= 1 OR fee_type_key = @p3)",
+                    ApplicationType.ApplicationTypeKey, code.Trim(), (fee.FeeDescription ?? "").Trim(), fee.FeeType);
                 if (rows.Rows.Count == 0)
                 {
                     result = Result.Failure(m_InvalidFeeTypeCode, "Invalid fee type");

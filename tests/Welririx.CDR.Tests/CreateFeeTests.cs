@@ -62,6 +62,8 @@ namespace Welririx.CDR.Tests
         public void WrongFeeTypeGroupOrCommentsSaveNothing()
         {
             Assert.Contains("Invalid fee type", Typed(2, "Nothing", "ZZ").Text);
+            Browser.Page retyped = Typed(2, "Inspection", "INS").Set("ebFeeDescription", "Swimming Pool").Change("ebFeeCode", "SWP");
+            Assert.Contains("Invalid fee type", retyped.Press("btnSave").Text);
             Assert.Contains("Invalid value for Fee Group", Typed(2, "Plan Review", "PR").Set("ebFeeGroup", "XX").Press("btnSave").Text);
             Assert.Contains("not defined for each other", Typed(2, "Plan Review", "PR").Set("ebFeeGroup", "DEP").Press("btnSave").Text);
             Assert.Contains("Comments exceed max length of 300", Typed(2, "Plan Review", "PR").Set("hcComments", new string('x', 301)).Press("btnSave").Text);
