@@ -8,11 +8,6 @@ CREATE TABLE application_types (
     has_resp_account_holder INTEGER NOT NULL DEFAULT 0
 );
 
-CREATE TABLE application_statuses (
-    code TEXT PRIMARY KEY,
-    description TEXT NOT NULL DEFAULT ''
-);
-
 CREATE TABLE applications (
     application_key INTEGER PRIMARY KEY,
     application_number TEXT NOT NULL UNIQUE,

@@ -34,10 +34,6 @@ INSERT INTO application_types (application_type_key, code, description, has_resp
     (2, 'BLDG', 'Building Use', 1),
     (3, 'EVNT', 'Special Event', 0);
 
-INSERT INTO application_statuses (code, description) VALUES
-    ('OPEN', 'Open'),
-    ('APPR', 'Approved');
-
 INSERT INTO applications (application_key, application_number, application_type_key, status_code) VALUES
     (2, 'U-1002', 2, 'OPEN'),
     (3, 'U-1003', 2, 'OPEN'),

@@ -1,7 +1,5 @@
 using System;
-using System.Data;
 using Welririx.Core;
-using Welririx.Core.Business;
 using Welririx.Core.Data;
 using Welririx.Core.Data.Paging;
 
@@ -10,7 +8,7 @@ namespace Welririx.CDR.Use
     /// <summary>
     /// A fee type of a use application type.
     /// </summary>
-    public class FeeType : Component, IFeeType
+    public class FeeType : IFeeType
     {
         #region Constructor
         /// <summary>
@@ -18,16 +16,14 @@ namespace Welririx.CDR.Use
         /// </summary>
         public FeeType()
         {
-            Clear();
+            FeeDescription = "";
+            FeeCode = "";
+            ApplicationType = new CommonApplicationType();
+            FeeGroup = new FeeGroup();
         }
         #endregion
 
         #region Properties
-        /// <summary>
-        /// Key of the fee type.
-        /// </summary>
-        public int FeeTypeKey { get; set; }
-
         /// <summary>
         /// Description of the fee type (a prefix when searching).
         /// </summary>
@@ -49,49 +45,6 @@ namespace Welririx.CDR.Use
         public FeeGroup FeeGroup { get; private set; }
         #endregion
 
-        #region Component
-        /// <summary>
-        /// Loads the fee type by its key.
-        /// </summary>
-        public override Result LoadByKey()
-        {
-            Result result = Result.Success;
-            DataProvider provider = GetProvider();
-            int key = FeeTypeKey;
-            DataTable rows = provider.Query(
-                "SELECT ft.description, ft.code, ft.application_type_key, COALESCE(g.code, ''), COALESCE(g.description, '') " +
-                "FROM fee_types ft LEFT JOIN fee_groups g ON g.fee_group_key = ft.fee_group_key WHERE ft.fee_type_key = @p0", key);
-            Clear();
-            FeeTypeKey = key;
-            if (rows.Rows.Count == 0)
-            {
-                result = Result.NoDataFound;
-            }
-            else
-            {
-                DataRow row = rows.Rows[0];
-                FeeDescription = Converter.CastToString(row[0]);
-                FeeCode = Converter.CastToString(row[1]);
-                ApplicationType.ApplicationTypeKey = provider.GetInt(row[2]);
-                FeeGroup.Code = Converter.CastToString(row[3]);
-                FeeGroup.Description = Converter.CastToString(row[4]);
-            }
-            return result;
-        }
-
-        /// <summary>
-        /// Resets the fee type.
-        /// </summary>
-        public override void Clear()
-        {
-            FeeTypeKey = 1;
-            FeeDescription = "";
-            FeeCode = "";
-            ApplicationType = new CommonApplicationType();
-            FeeGroup = new FeeGroup();
-        }
-        #endregion
-
         #region Search
         /// <summary>
         /// The fee types of the application type whose description and code start with those given
@@ -109,7 +62,7 @@ namespace Welririx.CDR.Use
             {
                 sql += "AND lower(g.code) = lower(@p3) ";
             }
-            DataTablePager table = GetProvider().Query(sql + "ORDER BY ft.description",
+            DataTablePager table = new DataProvider().Query(sql + "ORDER BY ft.description",
                 ApplicationType.ApplicationTypeKey, FeeDescription ?? "", FeeCode ?? "", groupCode);
             feeTypes = new DataSetPager(table);
             if (table.Rows.Count == 0)

@@ -40,7 +40,7 @@ namespace Welririx.CDR.Use
     /// <summary>
     /// A supervisor's approval of a money action.
     /// </summary>
-    public interface ISupervisorApproval : IComponent
+    public interface ISupervisorApproval
     {
         Supervisor Supervisor { get; }
         IUseApplication UseApplication { get; set; }
@@ -50,9 +50,8 @@ namespace Welririx.CDR.Use
     /// <summary>
     /// A fee type of a use application type.
     /// </summary>
-    public interface IFeeType : IComponent
+    public interface IFeeType
     {
-        int FeeTypeKey { get; set; }
         string FeeDescription { get; set; }
         string FeeCode { get; set; }
         CommonApplicationType ApplicationType { get; set; }

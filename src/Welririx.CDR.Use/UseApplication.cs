@@ -90,10 +90,9 @@ namespace Welririx.CDR.Use
             DataProvider provider = GetProvider();
             int key = UseApplicationKey;
             DataTable rows = provider.Query(
-                "SELECT a.application_number, a.status_code, COALESCE(s.description, ''), t.application_type_key, t.code, " +
+                "SELECT a.application_number, a.status_code, t.application_type_key, t.code, " +
                 "t.description, t.has_resp_account_holder FROM applications a " +
-                "JOIN application_types t ON t.application_type_key = a.application_type_key " +
-                "LEFT JOIN application_statuses s ON s.code = a.status_code WHERE a.application_key = @p0", key);
+                "JOIN application_types t ON t.application_type_key = a.application_type_key WHERE a.application_key = @p0", key);
             Clear();
             UseApplicationKey = key;
             if (rows.Rows.Count == 0)
@@ -105,11 +104,10 @@ namespace Welririx.CDR.Use
                 DataRow row = rows.Rows[0];
                 ApplicationNumber = Converter.CastToString(row[0]);
                 UseApplicationStatus.Code = Converter.CastToString(row[1]);
-                UseApplicationStatus.Description = Converter.CastToString(row[2]);
-                ApplicationType.ApplicationTypeKey = provider.GetInt(row[3]);
-                ApplicationType.ApplicationType = Converter.CastToString(row[4]);
-                ApplicationType.Description = Converter.CastToString(row[5]);
-                ApplicationType.HasResponsibleAccountHolder = provider.GetInt(row[6]) != 0;
+                ApplicationType.ApplicationTypeKey = provider.GetInt(row[2]);
+                ApplicationType.ApplicationType = Converter.CastToString(row[3]);
+                ApplicationType.Description = Converter.CastToString(row[4]);
+                ApplicationType.HasResponsibleAccountHolder = provider.GetInt(row[5]) != 0;
                 m_application.ApplicationKey = key;
                 result = m_application.LoadByKey();
             }

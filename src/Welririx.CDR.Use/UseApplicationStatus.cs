@@ -11,17 +11,11 @@ namespace Welririx.CDR.Use
         public UseApplicationStatus()
         {
             Code = "";
-            Description = "";
         }
 
         /// <summary>
         /// Code of the status.
         /// </summary>
         public string Code { get; set; }
-
-        /// <summary>
-        /// Description of the status.
-        /// </summary>
-        public string Description { get; set; }
     }
 }

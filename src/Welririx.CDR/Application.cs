@@ -51,11 +51,6 @@ namespace Welririx.CDR
         public int ApplicationKey { get; set; }
 
         /// <summary>
-        /// Number of the application.
-        /// </summary>
-        public string ApplicationNumber { get; private set; }
-
-        /// <summary>
         /// Product family: every application here is a use application.
         /// </summary>
         public CDRProductFamily CDRProductFamily
@@ -102,22 +97,11 @@ namespace Welririx.CDR
 
         #region Component
         /// <summary>
-        /// Loads the application by its key.
+        /// Nothing to load: the application's figures are read by its key at each use.
         /// </summary>
         public override Result LoadByKey()
         {
-            Result result = Result.Success;
-            object number = GetProvider().Scalar("SELECT application_number FROM applications WHERE application_key = @p0", ApplicationKey);
-            if (number == null)
-            {
-                ApplicationNumber = "";
-                result = Result.NoDataFound;
-            }
-            else
-            {
-                ApplicationNumber = Converter.CastToString(number);
-            }
-            return result;
+            return Result.Success;
         }
 
         /// <summary>
@@ -126,7 +110,6 @@ namespace Welririx.CDR
         public override void Clear()
         {
             ApplicationKey = 1;
-            ApplicationNumber = "";
         }
         #endregion
 

@@ -58,7 +58,6 @@ namespace Welririx.CDR
     public interface IApplication : IComponent
     {
         int ApplicationKey { get; set; }
-        string ApplicationNumber { get; }
         CDRProductFamily CDRProductFamily { get; }
         decimal TotalOverpayments { get; }
         string RefundKeysBilling { get; }

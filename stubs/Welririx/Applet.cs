@@ -1,6 +1,6 @@
 // Stand-in for the maker's Welririx.UI.Web applet framework: applets kept in the session, their
-// windows, child applets and popups, state, bindings and the request cycle (DESIGN.md), written
-// from the callers in src/.
+// windows, child applets and popups, state, bindings and the request cycle, written from the
+// callers in src/.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,14 +43,7 @@ namespace Welririx.UI.Web
     {
         public BusObjPageItem(string pageName, string componentType, string componentId)
         {
-            PageName = pageName;
-            ComponentType = componentType;
-            ComponentId = componentId;
         }
-
-        public string PageName { get; private set; }
-        public string ComponentType { get; private set; }
-        public string ComponentId { get; private set; }
     }
 
     /// <summary>

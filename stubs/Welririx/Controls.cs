@@ -1,5 +1,5 @@
 // Stand-in for the maker's Welririx.UI.Web.Controls: the page base and the controls the views and
-// applets use, written from the callers in src/ (DESIGN.md: binding, grids, navigation bars).
+// applets use (binding, grids, navigation bars), written from the callers in src/.
 using System;
 using System.Collections;
 using System.Collections.Generic;

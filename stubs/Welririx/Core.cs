@@ -19,7 +19,6 @@ namespace Welririx.Core
     public enum ResultSeverity
     {
         None,
-        Info,
         Error
     }
 
@@ -38,7 +37,7 @@ namespace Welririx.Core
             IsSuccess = success;
             Code = code;
             Message = message ?? "";
-            Severity = success ? (code == 0 ? ResultSeverity.None : ResultSeverity.Info) : ResultSeverity.Error;
+            Severity = success ? ResultSeverity.None : ResultSeverity.Error;
         }
 
         /// <summary>

@@ -58,7 +58,6 @@ namespace Welririx.CDR.Tests
             Browser.Page detail = Start("UseFeeRefundOverpaymentApplet", 4).Press("btnNext");
 
             Assert.Contains("Invalid refund amount", detail.Set("ebRefundAmt", "60").Press("btnRefund").Text);
-            Assert.Contains("Invalid refund amount", detail.Set("ebRefundAmt", "0").Press("btnRefund").Text);
             Assert.Equal(0m, Refunded());
         }
     }

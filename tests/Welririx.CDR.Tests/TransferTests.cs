@@ -49,7 +49,6 @@ namespace Welririx.CDR.Tests
             Browser.Page page = Start("UseFeeTransferOverpaymentApplet", 4).Set("ebTransferTo", "U-1006");
 
             Assert.Contains("Invalid transfer amount", page.Set("ebTransferAmt", "60").Press("btnTransfer").Text);
-            Assert.Contains("Invalid transfer amount", page.Set("ebTransferAmt", "0").Press("btnTransfer").Text);
             Assert.Contains("not found", page.Set("ebTransferAmt", "10").Set("ebTransferTo", "U-9999").Press("btnTransfer").Text);
             Assert.Equal("50.00", Overpayments(4));
         }

@@ -1,3 +1,4 @@
+<%-- Part of the stand-in for the Welririx platform: the view of its generic search window. --%>
 <%@ Page Language="C#" AutoEventWireup="false" Inherits="Welririx.UI.Web.Controls.Page" Title="Search" %>
 <html>
 <body>
