@@ -140,7 +140,7 @@ namespace Welririx.CDR.Use
             if (r.IsSuccess)
             {
                 string strCurrentPage = GetCurrentPage();
-                if (strCurrentPage.CompareTo("UseFeeReverseGrid.aspx") == 0)
+                if (strCurrentPage.CompareTo("UseFeeReverseGrid.aspx") == 0 || strCurrentPage.CompareTo("UseFeeReverseGridBilling.aspx") == 0)
                 {
                     r = LoadFeePayments();
                 }
@@ -209,7 +209,7 @@ namespace Welririx.CDR.Use
             if (pageNavStack != null)
             {
                 pageNavStack.Pop();
-                sPreviousPageUrl = (string)pageNavStack.Peek();
+                sPreviousPageUrl = (string)pageNavStack.Pop();
             }
             return sPreviousPageUrl;
         }

@@ -233,7 +233,7 @@ namespace Welririx.CDR.Use
 			{
 				// pop current page
 				stkPageNav.Pop();
-				sPrevPageUrl = (string)stkPageNav.Peek();
+				sPrevPageUrl = (string)stkPageNav.Pop();
 			}
 			return sPrevPageUrl;
 		}
@@ -323,7 +323,7 @@ namespace Welririx.CDR.Use
 				decimal decNewAmtConfirmed = new decimal(0.0);
 
 				string sConfirmAmtID = (string)GetStateValue(m_ConfirmAmtID);
-				string sAmtID = GetDecoratedID(sConfirmAmtID);
+				string sAmtID = sConfirmAmtID == null ? "" : GetDecoratedID(sConfirmAmtID);
 				Object objAmt = GetControlValue(sAmtID);
 				if (objAmt != null)
 				{
@@ -379,7 +379,7 @@ namespace Welririx.CDR.Use
 							AddCurrentPage("UseFeeConfirmReceipt.aspx");
 						}
 					}
-					else
+					else if (bError)
 					{
 						OpenMessageBox("Invalid Confirmed Amount - The total confirmed amount is greater than the payment amount");
 					}
@@ -536,7 +536,7 @@ namespace Welririx.CDR.Use
 				fPayment.Clear();
 
                 // set the payment key based on grid selection
-				int nPaymentKey = (int) (GetStateValue(m_PaymentKey));
+				int nPaymentKey = (int) (GetStateValue(m_PaymentKey) ?? 1);
 				if (nPaymentKey > 1)
 				{
 					fPayment.PaymentKey = nPaymentKey;

@@ -8,7 +8,7 @@
   <tr><td>Application Type</td><td><w:EditBox ID="ebApplicationType" runat="server" Bind="UseApplication.ApplicationType.ApplicationType" ReadOnly="true" /></td></tr>
   <tr><td>Description</td><td><w:EditBox ID="ebApplTypeDesc" runat="server" Bind="UseApplication.ApplicationType.Description" ReadOnly="true" /></td></tr>
 </table>
-<w:Grid ID="gFeeReverseGrid" runat="server" SelectionMode="Single" KeyColumn="gcPaymentKey" Rows="UseApplication.Application.GetPaidFeePayments">
+<w:Grid ID="gFeeReverseGrid" runat="server" SelectionMode="Single" KeyColumn="gcPaymentKey">
   <w:GridColumn runat="server" ID="gcPaymentKey" Bind="FeePayment.PaymentKey" HeaderText="Payment #" />
   <w:GridColumn runat="server" ID="gcPaymentMethod" Bind="FeePayment.PaymentMethod" HeaderText="Method" />
   <w:GridColumn runat="server" ID="gcPaymentAmount" Bind="FeePayment.PaymentAmount" HeaderText="Amount" />

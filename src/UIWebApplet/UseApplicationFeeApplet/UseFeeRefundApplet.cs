@@ -509,10 +509,15 @@ namespace Welririx.CDR.Use
 			if(fee!=null)
 			{
 				//Get balance
-				GetAvailRefundBalance(out balance);
+				Result res=GetAvailRefundBalance(out balance);
 
 				//check balance
-				if(balance < fee.TotalAmount)
+				if(res.HasFailed)
+				{
+					this.OpenMessageBox(res.Message);
+					pass=false;
+				}
+				else if(balance < fee.TotalAmount)
 				{
 					this.AddCurrentPage("UseFeeRefundConfirmMessage.aspx");
 					this.OpenModalPopupWindow(this.PagePath+@"/UseFeeRefundConfirmMessage.aspx",600,245,"Refund Fee Confirm Message");
@@ -546,7 +551,7 @@ namespace Welririx.CDR.Use
 										{
 											fee.Clear();
 											fee.ApplicationFeeKey=feeKey;
-											fee.LoadByKey();
+											r=fee.LoadByKey();
 										}
 									}
 									else
