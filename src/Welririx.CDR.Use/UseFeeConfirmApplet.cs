@@ -354,7 +354,7 @@ namespace Welririx.CDR.Use
 		/// <returns>Result</returns>
 		public Result OnFeePaymentConfirm()
 		{
-			bool bError = true;
+			bool bCalcOK = true;
 			Result result = Result.Success;
 
 			IUseApplication useApp = (IUseApplication)CompList.GetByID(m_Use);
@@ -365,9 +365,9 @@ namespace Welririx.CDR.Use
 				if (result.IsSuccess)
 				{
 					// perform amount confirmed calculation - add confirm amount to amount
-					bError = CalculateAmountConfirmed();
+					bCalcOK = CalculateAmountConfirmed();
 					
-					if (bError && fPayment.AmountConfirmed <= fPayment.PaymentAmount)
+					if (bCalcOK && fPayment.AmountConfirmed <= fPayment.PaymentAmount)
 					{
 						result = useApp.ConfirmPayment(fPayment);
 						if (result.IsSuccess)
@@ -379,7 +379,7 @@ namespace Welririx.CDR.Use
 							AddCurrentPage("UseFeeConfirmReceipt.aspx");
 						}
 					}
-					else if (bError)
+					else if (bCalcOK)
 					{
 						OpenMessageBox("Invalid Confirmed Amount - The total confirmed amount is greater than the payment amount");
 					}
@@ -394,8 +394,8 @@ namespace Welririx.CDR.Use
 		#region helper methods
 		private string GetDecoratedID(string sID)
 		{
-			string sID1 = "";
-			string sID2 = "";
+			string sDecoratedID = "";
+			string sKey = "";
 
 			// get the value from the page control values by ID
 			System.Collections.IDictionaryEnumerator CVEnumerator = VContext.ControlValues.GetEnumerator();
@@ -403,15 +403,15 @@ namespace Welririx.CDR.Use
 			{
 				while(CVEnumerator.MoveNext())
 				{
-					sID2 = CVEnumerator.Key.ToString();
-					if (sID2.EndsWith(sID))
+					sKey = CVEnumerator.Key.ToString();
+					if (sKey.EndsWith(sID))
 					{
-						sID1 = sID2;
+						sDecoratedID = sKey;
 						break;
 					}
 				}
 			}
-			return sID1;
+			return sDecoratedID;
 		}
 
 
@@ -575,12 +575,11 @@ namespace Welririx.CDR.Use
 							decimal decInitConfrimAmt = fPayment.PaymentAmount - fPayment.AmountConfirmed;
 							if (decInitConfrimAmt != new decimal(0.0))
 							{
-								string sPayAmt = "ebConfirmAmt";
-                                EditBox ebPayAmt = (EditBox)FindControl(sPayAmt);
-                                if (ebPayAmt != null)
+								EditBox ebConfirmAmt = (EditBox)FindControl("ebConfirmAmt");
+                                if (ebConfirmAmt != null)
                                 {
-                                    ebPayAmt.Text = decInitConfrimAmt.ToString();
-                                    SaveStateValue(m_ConfirmAmtID, ebPayAmt.ClientID.ToString());
+                                    ebConfirmAmt.Text = decInitConfrimAmt.ToString();
+                                    SaveStateValue(m_ConfirmAmtID, ebConfirmAmt.ClientID.ToString());
                                 }
 							}
 						}

@@ -151,10 +151,10 @@ namespace Welririx.CDR.Use
                     this.CompList.Clear();
                 }
 
-                IUseApplication complist = (IUseApplication)ServerApplication.NewComponent("Welririx.CDR.Use.UseApplication", null, CurrentUser);
-                if ( complist != null )
+                IUseApplication application = (IUseApplication)ServerApplication.NewComponent("Welririx.CDR.Use.UseApplication", null, CurrentUser);
+                if ( application != null )
                 {
-                    CompList.Add(complist, m_Use);
+                    CompList.Add(application, m_Use);
                 }
 
                 IFee fee = (IFee)ServerApplication.NewComponent("Welririx.CDR.Fee", null, CurrentUser);

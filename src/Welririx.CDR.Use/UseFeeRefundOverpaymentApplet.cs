@@ -201,8 +201,8 @@ namespace Welririx.CDR.Use{
             }
             else if( curPage.CompareTo("UseFeeRefundOverpaymentReceipt.aspx")== 0 )
             {
-                decimal tmpDecimal = (decimal)GetStateValue(m_SaveOverpayment);
-                SetControlValue("lbOverpayAmt", tmpDecimal.ToString());
+                decimal overpayment = (decimal)GetStateValue(m_SaveOverpayment);
+                SetControlValue("lbOverpayAmt", overpayment.ToString());
                 
                 string customerName = "";
                 string customerAddr = "";
@@ -368,14 +368,14 @@ namespace Welririx.CDR.Use{
       {
           // Navigate to the previous page.
           string sPreviousPageUrl = "";		
-          string sID = "";
+          string sViewPageUrl = "";
 		      
           sPreviousPageUrl = GetPreviousPage();
           if(sPreviousPageUrl.Length>0)
           {
-             sID = PagePath + "/" + sPreviousPageUrl;
+             sViewPageUrl = PagePath + "/" + sPreviousPageUrl;
             // Show previous page
-            SetViewPage(sID);
+            SetViewPage(sViewPageUrl);
           }
       }
       

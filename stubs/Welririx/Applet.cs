@@ -718,8 +718,8 @@ namespace Welririx.UI.Web
             {
                 string bind = BindOf(control);
                 object value = m_context.ControlValues[control.ClientID];
-                System.Web.UI.WebControls.TextBox readOnly = control as System.Web.UI.WebControls.TextBox;
-                if (bind.Length > 0 && value != null && (readOnly == null || !readOnly.ReadOnly))
+                System.Web.UI.WebControls.TextBox textBox = control as System.Web.UI.WebControls.TextBox;
+                if (bind.Length > 0 && value != null && (textBox == null || !textBox.ReadOnly))
                 {
                     AssignPath(bind, value);
                 }
