@@ -96,7 +96,7 @@ namespace Welririx.CDR.Use
         {
             get 
             {
-                return ((Context)VContext).InstanceId + "_SOURCE";
+                return VContext.InstanceId + "_SOURCE";
             }
         }
 		#endregion
@@ -207,7 +207,7 @@ namespace Welririx.CDR.Use
                 {
                     IUseApplication component = CompList.GetByID(m_Use) as IUseApplication;
                     component.UseApplicationKey = keyVal;
-                    result = ((IComponent) component).LoadByKey();
+                    result = component.LoadByKey();
                     if ( result.IsSuccess )
                     {
                         result = OpenModalWindow(this.PageUrl, 700, 636, "Create Fee");

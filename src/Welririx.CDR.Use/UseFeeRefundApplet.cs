@@ -68,7 +68,7 @@ namespace Welririx.CDR.Use
 				}
 
 				//add UseApplication component 
-				this.CompList.Add((IComponent)this.NewComponent("Welririx.CDR.Use.UseApplication",this.Context.CurrentUser),m_Use);
+				this.CompList.Add(this.NewComponent("Welririx.CDR.Use.UseApplication",this.Context.CurrentUser),m_Use);
 
 				//add FeeTransaction component
 				if(this.CompList.GetByID(m_FeeTransaction)==null)
@@ -480,7 +480,7 @@ namespace Welririx.CDR.Use
 			//passing ReportType None, (SearchLevel Fee, SearchLeveDetailLevel TO that one fee)
 			Welririx.Core.Result res=Result.Success;
 			IFee fee=(IFee)this.CompList.GetByID(m_Fee);
-			dmAvailRefundBal=(decimal)fee.TotalAmount;
+			dmAvailRefundBal=fee.TotalAmount;
 			decimal dmBalance=0.0m;
 			decimal[] balances= new decimal[15];
 			int[] searchPar = new int[15];
